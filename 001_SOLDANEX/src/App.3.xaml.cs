@@ -1,0 +1,12 @@
+using SOLDANEX.Helpers;
+using SOLDANEX.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace SOLDANEX
+{
+	public partial class App : Application
+	{
+        public static AudioHelper help = new AudioHelper(); 
+	}
+}

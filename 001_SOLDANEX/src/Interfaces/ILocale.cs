@@ -1,0 +1,9 @@
+namespace SOLDANEX.Interfaces
+{
+    public interface ILocale
+    {
+        string GetCurrent();
+
+        void SetLocale();
+    }
+}

@@ -1,0 +1,5 @@
+namespace SOLDANEX.Interfaces {
+    public interface IRatingService {
+        void ShowRatingPrompt();
+    }
+}
