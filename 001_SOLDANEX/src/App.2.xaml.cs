@@ -11,9 +11,7 @@ public partial class App : Application {
 
     private Style textoNovena;
 
-    public App() {
-
-        InitializeComponent();
+    private void SetPlatformSizes() {
 
         appPath = Device.RuntimePlatform;
 
@@ -170,8 +168,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorBoton1"] },
                 new Setter { Property = Label.FontSizeProperty, Value = 48d },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
                 new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.TailTruncation }
             }
         });
@@ -187,8 +185,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontT1"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
                 new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.TailTruncation }
             }
         });
@@ -197,8 +195,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontT3"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -206,8 +204,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontT4"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
                 new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.TailTruncation }
             }
         });
@@ -216,8 +214,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontT5"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
                 new Setter { Property = Label.LineBreakModeProperty, Value = LineBreakMode.TailTruncation }
             }
         });
@@ -239,9 +237,9 @@ public partial class App : Application {
         Resources.Add("textoMisterios", new Style(typeof(Label)) {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontNovena"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
                 new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.Center },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -249,8 +247,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontNovena"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontBotones"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -258,8 +256,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontNovena"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontT3"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -267,8 +265,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontTextoNovena"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -276,8 +274,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontTextoPequeno"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -285,8 +283,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontNovena"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontBotones"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -294,8 +292,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorBoton1"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontPiePagina"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -303,8 +301,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontSR"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontPiePagina"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.CenterAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -312,8 +310,8 @@ public partial class App : Application {
             Setters = {
                 new Setter { Property = Label.TextColorProperty, Value = Resources["ColorFontBlanco"] },
                 new Setter { Property = Label.FontSizeProperty, Value = Resources["SizeFontAudio"] },
-                new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
-                new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
+                new Setter { Property = Xamarin.Forms.View.HorizontalOptionsProperty, Value = LayoutOptions.StartAndExpand },
+                new Setter { Property = Xamarin.Forms.View.VerticalOptionsProperty, Value = LayoutOptions.CenterAndExpand }
             }
         });
 
@@ -424,5 +422,12 @@ public partial class App : Application {
     public static int SizeMenorBeadsMenuPrimary;
     public static int SizeMenorBeadsMenuSecondary;
     public static int BeadPadding;
+
+    // Scales a size meant for a 1080-pixel-wide reference screen to the current display.
+    private static class DeviceInfo {
+        public static int optimizeDimension(int size) {
+            return (int)(size * Xamarin.Essentials.DeviceDisplay.MainDisplayInfo.Width / 1080);
+        }
+    }
 }
 }

@@ -1,5 +1,5 @@
 using SOLDANEX.Helpers;
-using SOLDANEX.Views;
+using SOLDANEX.View;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

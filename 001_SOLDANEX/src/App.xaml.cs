@@ -15,11 +15,10 @@ namespace SOLDANEX
 {
     public partial class App : Application
     {
-        public static AudioHelper help;
-
         public App()
         {
             InitializeComponent();
+            SetPlatformSizes();
 
             if(Settings.Tema == 1)
             {
@@ -73,7 +72,7 @@ namespace SOLDANEX
                 locale = "es-MX";
             }
 
-            Properties.AppResources.Culture = new CultureInfo(locale);
+            SOLDANEX.Properties.AppResources.Culture = new CultureInfo(locale);
             CultureInfo ci = new CultureInfo(locale);
             CultureInfo.DefaultThreadCurrentCulture = ci;
             CultureInfo.DefaultThreadCurrentUICulture = ci;
@@ -83,7 +82,7 @@ namespace SOLDANEX
             if (Settings.Idioma != string.Empty)
             {
                 String.Textos.Idioma = Settings.Idioma;
-                Properties.AppResources.Culture = new CultureInfo(String.Textos.Idioma);
+                SOLDANEX.Properties.AppResources.Culture = new CultureInfo(String.Textos.Idioma);
                 CultureInfo cisett = new CultureInfo(String.Textos.Idioma);
                 CultureInfo.DefaultThreadCurrentCulture = cisett;
                 CultureInfo.DefaultThreadCurrentUICulture = cisett;
@@ -149,9 +148,9 @@ namespace SOLDANEX
             try
             {
                 await AppActions.SetAsync(
-                new AppAction("Option1", Properties.AppResources.NuevoRosario, icon: "jesus"),
-                new AppAction("Option2", Properties.AppResources.Historia, icon: "church"),
-                new AppAction("Option3", Properties.AppResources.Ajustes, icon: "settings")
+                new AppAction("Option1", SOLDANEX.Properties.AppResources.NuevoRosario, icon: "jesus"),
+                new AppAction("Option2", SOLDANEX.Properties.AppResources.Historia, icon: "church"),
+                new AppAction("Option3", SOLDANEX.Properties.AppResources.Ajustes, icon: "settings")
                 );
             }
             catch (FeatureNotSupportedException)

@@ -6,7 +6,7 @@ using SOLDANEX.Helpers;
 using SOLDANEX.Droid;
 using Xamarin.Forms;
 using Plugin.LocalNotifications;
-using SOLDANEX.Pages;
+using SOLDANEX.View;
 
 [assembly: Dependency(typeof(AudioService))]
 namespace SOLDANEX.Droid

@@ -2,9 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
-using Android.Widget;
 using Plugin.LocalNotifications;
 using Android.Content.PM;
 
@@ -18,7 +16,7 @@ namespace SOLDANEX.Droid
     /// Handling size, orientation and locale changes here keeps the activity from being recreated,
     /// so it stays in portrait without restarting.
     /// </summary>
-    [Activity(Label = "@string/ApplicationName", Theme = "@style/MyTheme", ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.Locale, ScreenOrientation = ScreenOrientation.Portrait, Exported = true)]
+    [Activity(Label = "@string/ApplicationName", Theme = "@style/MyTheme", ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize | Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.Locale, ScreenOrientation = ScreenOrientation.Portrait, Exported = true, MainLauncher = true)]
     [IntentFilter(new string[] { "ACTION_XE_APP_ACTION" }, Categories = new string[] { "android.intent.category.DEFAULT" })]
     public class MainActivity : FormsApplicationActivity
     {

@@ -3,7 +3,6 @@
 namespace SOLDANEX.Droid
 {
 	/// <summary>Application data type. In this class, all resources will be defined for you to reference in the code</summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource
 	{
 		public partial class Style

@@ -17,7 +17,7 @@ namespace SOLDANEX.String
                     lenguaje = "\r\nAPP completely free for your convenience. \r\n\r\nThis App will not save or use sends data to our company. \r\n\r\nYour details will be in your phone only and does not sync with any database online. Just some information will change when a new update is in the Store.\r\n\r\n";
                     break;
 
-                case "pt-PT":
+                case "pt-BR":
                     lenguaje = "\r\nAPP completamente livre para sua conveniência. \r\n\r\nEste aplicativo não irá salvar ou uso envia dados para nossa empresa. \r\n\r\nOs seus dados estarão em seu telefone e não apenas sincronizar com qualquer banco de dados online. Apenas algumas informações vai mudar quando uma nova atualização está na Store.\r\n\r\n";
                     break;
 
@@ -51,7 +51,7 @@ namespace SOLDANEX.String
                     lenguaje = "This APP has evangelistic purposes, use it freely and share it with your family and friends. \r\n\r\nMake your suggestions for this APP, write to the support email with suggestions or changes. \r\n\r\nIt is very important to us your rate and comment on windows store, this helps us improve and create more and better applications. \r\n\r\nI appreciate your corrections in the translation of this application. Thank you very much.\r\n\r\n\r\n";
                     break;
 
-                case "pt-PT":
+                case "pt-BR":
                     lenguaje = "Este app fins evangelísticos, usá-lo livremente e compartilhar com sua família e amigos. \r\n\r\nFaça suas sugestões para este APP, escreva para o e-mail de apoio com sugestões ou alterações. \r\n\r\nÉ muito importante para nós a sua taxa e comentar sobre vitrines, isso nos ajuda a melhorar e criar mais e melhores aplicações. \r\n\r\nAgradeço suas correções na tradução desta aplicação. Muito obrigado !\r\n\r\n";
                     break;
 
@@ -95,7 +95,7 @@ namespace SOLDANEX.String
             {
                 case "en-US":
                     return "Valdavo.example © " + texto + DateTime.Now.Year;
-                case "pt-PT":
+                case "pt-BR":
                     return "Valdavo.example © " + texto + DateTime.Now.Year;
                 case "it-IT":
                     return "Valdavo.example © " + texto + DateTime.Now.Year;

@@ -15,6 +15,10 @@ namespace SOLDANEX.View
         {
             base.OnAppearing();
 
+            App.help.PropertyChanged += VarChangedEventHanler;
+
+            await vm2.Load();
+
             if (Settings.Audio)
             {
                 this.btnprev.IsVisible = true;

@@ -15,6 +15,20 @@ namespace SOLDANEX.View
 {
     public partial class Novena : CarouselPage
     {
+        // Los pasos de cada perla pequena, en orden: su indice + 3 es el numero de la perla (rosa3..rosa52).
+        readonly List<int> rosas = new List<int> { 9, 20, 31, 42, 53 }.SelectMany(inicio => Enumerable.Range(inicio, 10)).ToList();
+
+        // El primer paso de cada pagina: su indice + 1 es el numero de la pagina (Page1..Page7).
+        readonly List<int> pages = new List<int> { 1, 8, 19, 30, 41, 52, 63 };
+
+        public Novena()
+        {
+            InitializeComponent();
+            NavigationPage.SetHasNavigationBar(this, false);
+            textos();
+            cambiarPagina(App.help.Paso);
+        }
+
         /// <summary>
         /// metodo para regresar a la pagina anterior
         /// </summary>
@@ -32,7 +46,7 @@ namespace SOLDANEX.View
 
             foreach (var page in currentStack)
             {
-                if (page.ToString().Contains("MainPage"))
+                if (!page.ToString().Contains("MainPage"))
                 {
                     Application.Current.MainPage = new NavigationPage(new MainPage());
                     regresa = true;

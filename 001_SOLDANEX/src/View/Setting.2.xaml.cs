@@ -5,9 +5,15 @@ using SOLDANEX;
 
 namespace SOLDANEX.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SettingSOLDANEX : ContentPage
     {
+        private Grid grid;
+        private Button btnHome, btnHelp;
+        private Label Ajustes, TituloTexto, DescripcionTexto, textoejemplo, activarAudio, activarVibracion, Idiomas;
+        private Label txtES, txtEN, txtPT, txtIT, txtFR, txtDE;
+        private Slider slider;
+        private Switch Audio, Vibracion, ES, EN, PT, IT, FR, DE;
+
         private void InitializeComponent()
         {
             BackgroundColor = Color.FromHex("#F5F5DC");

@@ -1,6 +1,5 @@
 using SOLDANEX.Controls;
 using SOLDANEX.Interfaces;
-using SOLDANEX.Maria;
 using SOLDANEX.Properties;
 using SOLDANEX.ViewModel;
 using Plugin.Share;

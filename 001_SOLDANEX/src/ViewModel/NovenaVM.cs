@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using MvvmHelpers;
 using System.Runtime.CompilerServices;
@@ -48,7 +49,7 @@ namespace SOLDANEX.ViewModel
         }
 
         //CARGA EL ROSARIO
-        public async void Load()
+        public async Task Load()
         {
             //EFECTUA TODOS LOS CALCULOS NECESARIOS
             await App.CrearRosario();
