@@ -209,8 +209,8 @@ namespace SOLDANEX.Launcher
                     text.AppendLine(Name(slider) + " = " + slider.Value.ToString(CultureInfo.InvariantCulture));
                     return;
                 case Image image:
-                    if (Name(image) != "" || image.Source is FileImageSource)
-                        text.AppendLine("<" + Name(image) + ">" + Image(image.Source));
+                    if (Name(image) != "" || Image(image.Source) != "")
+                        text.AppendLine("<" + (Name(image) == "" ? "image" : Name(image)) + ">" + Image(image.Source));
                     return;
                 case CarouselView view:
                     var items = Phone.Items(view);

@@ -286,7 +286,8 @@ namespace SOLDANEX.View
 
         private static T GetResource<T>(string key)
         {
-            return (T)Application.Current.Resources[key];
+            var value = Application.Current.Resources[key];
+            return value is OnPlatform<T> onPlatform ? onPlatform : (T)value;
         }
     }
 }
