@@ -80,8 +80,7 @@ namespace SOLDANEX.Tests
         {
             var phone = Start();
             Do(phone, "tap btnNew");
-            for (int i = 0; i < 23; i++)
-                Do(phone, "tap btnnext");
+            Tap(phone, "btnnext", 23);
             Do(phone, "tap btnplay", "tap btnHome");
             Assert.Equal(23, Settings.Paso);
 
@@ -99,8 +98,7 @@ namespace SOLDANEX.Tests
         {
             var phone = Start();
             Do(phone, "tap btnNew", "tap btnplay");
-            for (int i = 0; i < 68; i++)
-                Do(phone, "tap btnnext");
+            Tap(phone, "btnnext", 68);
             Assert.Equal(69, App.help.Paso);
             Assert.StartsWith("SOLDANEX.View.Novena: Page7", phone.Screen());
 
@@ -112,6 +110,14 @@ namespace SOLDANEX.Tests
             Do(phone, "tap btnnext7");
             Assert.Equal(1, App.help.Paso);
             Assert.StartsWith("SOLDANEX.View.Novena: Page1", phone.Screen());
+        }
+
+        /// <summary>Taps a button <paramref name="times"/> times in quick succession, faster than a step plays.</summary>
+        static void Tap(Launcher.Phone phone, string name, int times)
+        {
+            for (int i = 0; i < times; i++)
+                Assert.Null(phone.Run("tap " + name));
+            phone.WaitSettled();
         }
 
         [Theory]

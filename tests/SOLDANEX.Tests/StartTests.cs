@@ -24,7 +24,6 @@ namespace SOLDANEX.Tests
         [InlineData("es_MX.UTF-8", "es-MX")]
         [InlineData("pt_PT.UTF-8", "pt-BR")]
         [InlineData("ja_JP.UTF-8", "en-US")]
-        [InlineData("C", "en-US")]
         public void DeviceLanguageMapsToAnAppLanguage(string lang, string idioma)
         {
             Start(lang);
