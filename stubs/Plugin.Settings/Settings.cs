@@ -66,8 +66,9 @@ namespace Plugin.Settings
             {
                 var values = Read();
                 values[key] = value ?? "";
-                Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-                File.WriteAllLines(FilePath, values.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
+                var path = FilePath;
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllLines(path, values.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
             }
         }
 
