@@ -40,6 +40,7 @@ namespace SOLDANEX.Droid
             if (player != null)
             {
                 player.Stop();
+                player.Release();
                 player.Prepared -= handler;
                 player = null;
 
@@ -64,6 +65,7 @@ namespace SOLDANEX.Droid
             if (player != null)
             {
                 player.Stop();
+                player.Release();
                 player.Prepared -= handler;
                 player = null;
 
@@ -146,8 +148,7 @@ namespace SOLDANEX.Droid
                             else
                             {
                                 // The last step has finished, so the pause is also stored in
-                                // Settings.
-                                player.Reset();
+                                // Settings. The player stays prepared, so play starts the step again.
                                 help.sonando = false;
                                 Settings.Pausado = true;
                                 help.pausado = true;
@@ -158,6 +159,7 @@ namespace SOLDANEX.Droid
                     player.SetDataSource(assetFileDescriptor.FileDescriptor,
                         assetFileDescriptor.StartOffset,
                         assetFileDescriptor.Length);
+                    assetFileDescriptor.Close();
 
                     player.Prepare();
                 }
@@ -191,6 +193,7 @@ namespace SOLDANEX.Droid
                 {
                     player.Stop();
                     player.Reset();
+                    player.Release();
                     player.Prepared -= handler;
                     player = null;
                     help.sonando = false;

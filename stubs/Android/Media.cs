@@ -61,6 +61,11 @@ namespace Android.Content.Res
         public long StartOffset => 0;
 
         public long Length { get; }
+
+        /// <summary>Nothing is held open here: the player opens the file by its path when it prepares.</summary>
+        public void Close()
+        {
+        }
     }
 
     public class AssetManager

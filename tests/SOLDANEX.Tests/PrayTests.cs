@@ -107,6 +107,10 @@ namespace SOLDANEX.Tests
             Thread.Sleep(1500);
             Assert.Equal(69, App.help.Paso);
 
+            Do(phone, "tap btnplay7", "tap btnplay7");
+            Assert.False(Settings.Pausado);
+            WaitFor(() => Settings.Pausado, 3);
+
             Do(phone, "tap btnnext7");
             Assert.Equal(1, App.help.Paso);
             Assert.StartsWith("SOLDANEX.View.Novena: Page1", phone.Screen());
