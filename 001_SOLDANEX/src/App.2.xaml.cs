@@ -128,7 +128,8 @@ public partial class App : Application {
         Resources.Add("SizeFontT4", new OnPlatform<double> { iOS = 15d, Android = 20d, Default = 20d });
         Resources.Add("SizeFontT5", new OnPlatform<double> { iOS = 20d, Android = 26d, Default = 28d });
         Resources.Add("SizeFontPresentacion", new OnPlatform<double> { iOS = 13d, Android = 15d, Default = 14d });
-        Resources.Add("SizeFontTextoNovena", new OnPlatform<string> { iOS = "Large", Android = "Large", Default = "Large" });
+        var large = Device.GetNamedSize(NamedSize.Large, typeof(Label));
+        Resources.Add("SizeFontTextoNovena", new OnPlatform<double> { iOS = large, Android = large, Default = large });
         Resources.Add("SizeFontBotones", new OnPlatform<double> { iOS = 15d, Android = 20d, Default = 20d });
         Resources.Add("SizeFontTextoPequeno", new OnPlatform<double> { iOS = 12d, Android = 12d, Default = 14d });
         Resources.Add("SizeFontPiePagina", new OnPlatform<double> { iOS = 11d, Android = 12d, Default = 11d });

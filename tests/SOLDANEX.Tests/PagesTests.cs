@@ -38,6 +38,7 @@ namespace SOLDANEX.Tests
             var screen = phone.Screen();
             Assert.Contains("Carrusel: 1 of 2\nHistory\n<image> (faustina.jpg)", screen);
             Assert.Contains("●○", screen);
+            Assert.Equal(Device.GetNamedSize(NamedSize.Large, typeof(Label)), phone.Find<Label>("pontinhos").FontSize);
 
             Do(phone, "swipe 1");
             screen = phone.Screen();

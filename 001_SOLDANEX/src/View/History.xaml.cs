@@ -72,6 +72,7 @@ namespace SOLDANEX.View
                 {
                     Xamarin.Forms.Application.Current.MainPage = new NavigationPage(new MainPage());
                     temp = true;
+                    break;
                 }
             }
 

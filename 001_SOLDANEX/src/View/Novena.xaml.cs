@@ -50,6 +50,7 @@ namespace SOLDANEX.View
                 {
                     Application.Current.MainPage = new NavigationPage(new MainPage());
                     regresa = true;
+                    break;
                 }
             }
 

@@ -113,6 +113,7 @@ namespace SOLDANEX.View
                 {
                     Application.Current.MainPage = new NavigationPage(new MainPage());
                     returnVal = true;
+                    break;
                 }
             }
             return returnVal;

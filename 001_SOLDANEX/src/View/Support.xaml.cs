@@ -60,6 +60,7 @@ namespace SOLDANEX.View
                 {
                     Application.Current.MainPage = new NavigationPage(new MainPage());
                     OnBack = true;
+                    break;
                 }
 
             }
