@@ -7,15 +7,15 @@ using SOLDANEX;
 namespace SOLDANEX {
 public partial class App : Application {
 
-    public static string appPath;
+    public static string platform;
 
     private Style textoNovena;
 
     private void SetPlatformSizes() {
 
-        appPath = Device.RuntimePlatform;
+        platform = Device.RuntimePlatform;
 
-        if (appPath == Device.Android) {
+        if (platform == Device.Android) {
             OvalButtonHeight = DeviceInfo.optimizeDimension(46);
             OvalButtonWidth = DeviceInfo.optimizeDimension(96);
             SizeFontTituloMedia = 21;
@@ -43,7 +43,7 @@ public partial class App : Application {
             OvalButton1Width = DeviceInfo.optimizeDimension(400);
             OvalButton1Height = DeviceInfo.optimizeDimension(50);
         }	
-		if (appPath == Device.iOS) {
+		if (platform == Device.iOS) {
             OvalButtonHeight = DeviceInfo.optimizeDimension(46);
             OvalButtonWidth = DeviceInfo.optimizeDimension(96);
             SizeFontTituloMedia = 21;
@@ -79,7 +79,7 @@ public partial class App : Application {
             SizeMenorBeadsMenuSecondary = DeviceInfo.optimizeDimension(5);
             BeadPadding = 2;
         }
-        if (appPath == Device.UWP) {
+        if (platform == Device.UWP) {
             OvalButtonHeight = DeviceInfo.optimizeDimension(54);
             OvalButtonWidth = DeviceInfo.optimizeDimension(108);
             SizeFontTituloMedia = 22;

@@ -60,23 +60,23 @@ namespace SOLDANEX.View
         protected override bool OnBackButtonPressed()
         {
             base.OnBackButtonPressed();
-            var temp = false;
+            var handled = false;
             var pages = Navigation.NavigationStack.ToList();
             if (pages.Count == 0)
             {
-                temp = true;
+                handled = true;
             }
             foreach (var page in pages)
             {
                 if (!page.ToString().Contains("MainPage"))
                 {
                     Xamarin.Forms.Application.Current.MainPage = new NavigationPage(new MainPage());
-                    temp = true;
+                    handled = true;
                     break;
                 }
             }
 
-            return temp;
+            return handled;
         }
 
         private async void CarouselView_OnPositionChanged(object sender, PositionChangedEventArgs e)

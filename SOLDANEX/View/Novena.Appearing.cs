@@ -15,7 +15,7 @@ namespace SOLDANEX.View
         {
             base.OnAppearing();
 
-            App.help.PropertyChanged += VarChangedEventHanler;
+            App.help.PropertyChanged += PasoChangedEventHandler;
 
             await vm2.Load();
 

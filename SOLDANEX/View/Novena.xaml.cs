@@ -69,7 +69,7 @@ namespace SOLDANEX.View
         {
             base.OnDisappearing();
 
-            App.help.PropertyChanged -= VarChangedEventHanler;
+            App.help.PropertyChanged -= PasoChangedEventHandler;
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace SOLDANEX.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void VarChangedEventHanler(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private async void PasoChangedEventHandler(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             try
             {
@@ -321,7 +321,7 @@ namespace SOLDANEX.View
             {
                 var errorProperties = new Dictionary<string, string>
                 {
-                    { "Metodo: ", "VarChangedEventHanler() NovenaPage" },
+                    { "Metodo: ", "PasoChangedEventHandler() NovenaPage" },
                     { "Version: ", AppInfo.VersionString },
                     { "FechaHora: ", DateTime.Now.ToString() },
                     { "Error: ", ex.Message }
@@ -464,19 +464,19 @@ namespace SOLDANEX.View
         /// <param name="args"></param>
         private void animaPerla(object sender, System.EventArgs args)
         {
-            var vari = (Button)sender;
-            if (vari != null)
+            var perla = (Button)sender;
+            if (perla != null)
             {
 
-                if (vari.Text == "")
+                if (perla.Text == "")
                 {
-                    vari.ImageSource = "perlainactiva.png";
-                    vari.Text = ".";
+                    perla.ImageSource = "perlainactiva.png";
+                    perla.Text = ".";
                 }
                 else
                 {
-                    vari.ImageSource = "perlaactiva.png";
-                    vari.Text = "";
+                    perla.ImageSource = "perlaactiva.png";
+                    perla.Text = "";
                 }
             }
         }
@@ -484,11 +484,11 @@ namespace SOLDANEX.View
         private void activarPerla(int numero)
         {
             string rosa = "rosa" + numero;
-            var vari = this.FindByName<Button>(rosa);
-            if (vari != null)
+            var perla = this.FindByName<Button>(rosa);
+            if (perla != null)
             {
-                vari.ImageSource = "perlaactiva.png";
-                vari.Text = "";
+                perla.ImageSource = "perlaactiva.png";
+                perla.Text = "";
             }
         }
 

@@ -48,13 +48,13 @@ namespace SOLDANEX.View
             base.OnBackButtonPressed();
 
             bool OnBack = false;
-            var count = this.Navigation.NavigationStack.ToList();
-            if (count.Count == 0)
+            var stack = this.Navigation.NavigationStack.ToList();
+            if (stack.Count == 0)
             {
                 OnBack = true;
             }
 
-            foreach (Page p in count)
+            foreach (Page p in stack)
             {
                 if (!p.ToString().Contains("MainPage"))
                 {
