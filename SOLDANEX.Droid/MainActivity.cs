@@ -74,10 +74,8 @@ namespace SOLDANEX.Droid
         // Xamarin.Essentials for app actions.
         protected override void OnNewIntent(Intent intent)
         {
-            {
-                base.OnNewIntent(intent);
-                Xamarin.Essentials.Platform.OnNewIntent(intent);
-            }
+            base.OnNewIntent(intent);
+            Xamarin.Essentials.Platform.OnNewIntent(intent);
         }
 
         void SetFullScreen()

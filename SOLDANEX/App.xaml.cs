@@ -113,27 +113,15 @@ namespace SOLDANEX
             {
                 if (e.AppAction.Id == "Option1")
                 {
-                    var novena = new Novena();
-                    if (novena != null)
-                    {
-                        Current.MainPage = new NavigationPage(novena);
-                    }
+                    Current.MainPage = new NavigationPage(new Novena());
                 }
                 if (e.AppAction.Id == "Option2")
                 {
-                    var history = new History();
-                    if (history != null)
-                    {
-                        Current.MainPage = new NavigationPage(history);
-                    }
+                    Current.MainPage = new NavigationPage(new History());
                 }
                 if (e.AppAction.Id == "Option3")
                 {
-                    var setting = new SettingSOLDANEX();
-                    if (setting != null)
-                    {
-                        Current.MainPage = new NavigationPage(setting);
-                    }
+                    Current.MainPage = new NavigationPage(new SettingSOLDANEX());
                 }
             });
         }

@@ -26,12 +26,10 @@ namespace SOLDANEX.View
             
             NavigationPage.SetHasNavigationBar(this, false);
             BindingContext = this.VM;
+            var mainDisplayInfo = DeviceDisplay.MainDisplayInfo;
+            if (mainDisplayInfo.Height>1000 && Device.RuntimePlatform != "iOS"   )
             {
-                var mainDisplayInfo = DeviceDisplay.MainDisplayInfo;
-                if (mainDisplayInfo.Height>1000 && Device.RuntimePlatform != "iOS"   )
-                {
-                    this.grid.Padding = new Thickness(0, 28, 0, 0);
-                }
+                this.grid.Padding = new Thickness(0, 28, 0, 0);
             }
 
             Dictionary<string, string> analyticsData = new Dictionary<string, string>
@@ -77,7 +75,7 @@ namespace SOLDANEX.View
                 btnHistoria.TranslationY = 150;
                 btnHistoria.Opacity = 0;
 
-                await System.Threading.Tasks.Task.Delay(50);
+                await Task.Delay(50);
 
                 await btnCont.TranslateTo(0, 0, 200, Easing.SinOut);
                 await btnCont.FadeTo(1, 200, Easing.SinOut);

@@ -306,7 +306,7 @@ namespace SOLDANEX.View
         {
             try
             {
-                double value = Convert.ToDouble(args.NewValue);
+                double value = args.NewValue;
                 if (value < 15 || value > 35)
                 {
                     value = 25;
